@@ -1,0 +1,27 @@
+/*
+ * Creates the "curLvl" save key with 0 if it is missing, so later reads find a value, and caches
+ * this object's Text.
+ */
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ExperiencePts : MonoBehaviour
+{
+    public bool _startCounter;
+    public float _rewards;
+    public float _earnedRewards;
+
+    public Text _thistext;
+
+    private void Awake()
+    {
+        if (!PlayerPrefs.HasKey("curLvl"))
+        {
+            PlayerPrefs.SetInt("curLvl", 0);
+        }
+        _thistext = gameObject.GetComponent<Text>();
+    }
+
+   
+  
+}
