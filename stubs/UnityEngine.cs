@@ -38,6 +38,9 @@ namespace UnityEngine
 
         public static void Log(object message) => Console.WriteLine(message);
 
+        /// <summary>The scene's objects, in the order they were made.</summary>
+        public static IEnumerable<GameObject> Objects => scene;
+
         static void Error(Exception ex)
         {
             string text = "Exception: " + ex.GetType().Name + ": " + ex.Message + " at " + ex.StackTrace?.Split('\n').FirstOrDefault()?.Trim();
@@ -347,6 +350,7 @@ namespace UnityEngine
         public bool CompareTag(string value) => tag == value;
 
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
+        public T[] GetComponents<T>() => components.OfType<T>().ToArray();
 
         public T AddComponent<T>() where T : Component, new()
         {
