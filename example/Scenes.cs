@@ -118,6 +118,8 @@ public static class Scenes
         pm.HeadLight_On_UI = New<Image>("HeadLightIcon", hud).gameObject;
         pm.EngineStart_UI = New<Image>("EngineLight", hud).gameObject;
         pm.HandBrake_UI = New<Image>("HandBrakeIcon", hud).gameObject;
+        foreach (GameObject off in new[] { pm.LeftIn, pm.RightIn, pm.HeadLight_On_UI, pm.HandBrake_UI })
+            off.GetComponent<Image>().enabled = false;
         pm.GearBack = New("GearBack", hud);
         pm.GearForward = New("GearForward", hud);
         pm.GBI = New("GearBackIcon", hud, null, false);
