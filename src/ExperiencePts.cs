@@ -1,6 +1,7 @@
 /*
  * Creates the "curLvl" save key with 0 if it is missing, so later reads find a value, and caches
- * this object's Text.
+ * this object's Text. Shows the experience earned as a plain number that follows _earnedRewards
+ * whenever _startCounter is set.
  */
 using UnityEngine;
 using UnityEngine.UI;
@@ -20,6 +21,24 @@ public class ExperiencePts : MonoBehaviour
             PlayerPrefs.SetInt("curLvl", 0);
         }
         _thistext = gameObject.GetComponent<Text>();
+    }
+
+    void Update()
+    {
+        if (_startCounter)
+        {
+            if (_rewards < _earnedRewards)
+            {
+                _rewards = _earnedRewards;
+            }
+            else if (_rewards >= _earnedRewards)
+            {
+                _rewards = _earnedRewards;
+                _startCounter = false;
+            }
+        }
+
+        _thistext.text = _rewards.ToString();
     }
 
    

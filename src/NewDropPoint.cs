@@ -53,7 +53,7 @@ public class NewDropPoint : MonoBehaviour
         try
         {
             PlayManager.instance.MissionUiTrigger();
-            PlayManager.instance.Mission[NewGameManager.instance._currMissionIndex].SetActive(false);
+            PlayManager.instance.Mission[PlayManager.instance.MissionNum].SetActive(false);
             //Time Bonus
             timeBonus = NewUIManager.instance.CalculateTimeBonus();
             // Traffic Violation
@@ -113,8 +113,7 @@ public class NewDropPoint : MonoBehaviour
         _dstb._earnedRewards = dstBonus;
         _dstb._startCounter = true;
         yield return new WaitForSeconds(0.32f);
-        // This counter always shows 400, whatever experience was actually added.
-        _experInts._earnedRewards = 400;
+        _experInts._earnedRewards = _xpthisMission;
         _experInts._startCounter = true;
         yield return new WaitForSeconds(1.15f);
         _jbInst._earnedRewards = jbMnbonus;
@@ -141,12 +140,12 @@ public class NewDropPoint : MonoBehaviour
     }
 
     /// <summary>
-    /// Experience comes from city 0's mission list regardless of the current city, lowered by
-    /// ReducedXpPoints. E.g. 200 XP with PlayManager.xp at 0.25 gives 200 - 50 = 150.
+    /// Experience comes from the current city's mission, lowered by ReducedXpPoints. E.g. 200 XP
+    /// with PlayManager.xp at 0.25 gives 200 - 50 = 150.
     /// </summary>
     public void EarnedXpPoints()
     {
-        float _earnedXP = _gmngInst._gmMissionsLevels[0]._missions[_gmngInst._currMissionIndex]._expPoints;
+        float _earnedXP = _gmngInst._gmMissionsLevels[_gmngInst._currentCityNo]._missions[_gmngInst._currMissionIndex]._expPoints;
         float _fr = ReducedXpPoints(_earnedXP);
         float _frce =_earnedXP - _fr;
         _xpthisMission = (int)_frce;

@@ -128,10 +128,9 @@ public class NewUIManager : MonoBehaviour
         float _rewards = 0;
         try
         {
-            // The mission time limit is read from city 0 whatever the current city is.
-            float _minutes = _gmInstance._gmMissionsLevels[0]._missions[_gmInstance._currMissionIndex]._timers;
+            float _minutes = _gmInstance._gmMissionsLevels[_gmInstance._currentCityNo]._missions[_gmInstance._currMissionIndex]._timers;
             TImerScript _tmsFind = FindObjectOfType<TImerScript>();
-            float _time = _tmsFind.minutes * 60 + _tmsFind.seconds;
+            float _time = _tmsFind._thetimetaken;
             // Every second under the limit earns 25; going over gives a negative bonus. E.g. a
             // limit of 600 and 540 taken gives 60 * 25 = 1500.
             _rewards = Mathf.RoundToInt(_minutes - _time) * 25;
@@ -154,7 +153,7 @@ public class NewUIManager : MonoBehaviour
     {
         float _rewards = 0;
         float _violations = PlayManager.instance.GoodsDamage;
-        float _basePoints = _gmInstance._gmMissionsLevels[0]._missions[_gmInstance._currMissionIndex]._cashPoints;
+        float _basePoints = _gmInstance._gmMissionsLevels[_gmInstance._currentCityNo]._missions[_gmInstance._currMissionIndex]._cashPoints;
          // Damage scales the mission's cash points, e.g. 1000 cash points times 0.2 damage gives
          // 200.
          _rewards = _basePoints * _violations;
@@ -178,7 +177,7 @@ public class NewUIManager : MonoBehaviour
     }
     public float JobMoneyBonus()
     {
-        float _points = _gmInstance._gmMissionsLevels[0]._missions[_gmInstance._currMissionIndex]._cashPoints;
+        float _points = _gmInstance._gmMissionsLevels[_gmInstance._currentCityNo]._missions[_gmInstance._currMissionIndex]._cashPoints;
         return _points;
     }
     public float TDistanceBonus()
