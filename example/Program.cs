@@ -116,7 +116,7 @@ public static class Host
                 Console.WriteLine("[" + SceneManager.GetActiveScene().name + "]");
                 foreach (GameObject go in Engine.Objects.Where(g => g.activeInHierarchy))
                 {
-                    if (go.transform.parent && go.transform.parent.name == "Canvas" && go.GetComponents<Behaviour>().Length == 0)
+                    if (go.transform.parent && go.transform.parent.name == "Canvas" && !go.GetComponent<Text>() && !go.GetComponent<Image>() && !go.GetComponent<Button>())
                         Console.WriteLine("  [" + go.name + "]");
                     if (go.GetComponent<Text>() is Text text && text.enabled)
                         Console.WriteLine("  " + go.name + ": " + text.text);

@@ -231,6 +231,7 @@ public static class Scenes
 
         // World: spawn and pick points, mission objects, job triggers, trailers to fetch
         Transform world = New("World").transform;
+        New("Wall", world);
         pm.SpawnPoints = Objects(Cities, "Spawn", world);
         pm.PickPoints = Objects(Cities, "PickPoint", world);
         pm.Mission = Objects(Cities * JobsPerCity, "Mission", world, false);
