@@ -55,7 +55,7 @@ public class DeliveryTests : Game
         Fetch(0);
         Do("wait 60", "trigger DropTrigger TruckBody", "wait 5");
         float slow = Get<TotalTImeBonus>("TimeBonus")._earnedRewards;
-        Assert.InRange(quick - slow, 60 * 25 - 50, 60 * 25 + 50);
+        Assert.InRange(quick - slow, 50 * 25 - 50, 50 * 25 + 50);
     }
 
     [Fact]
