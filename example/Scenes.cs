@@ -82,9 +82,9 @@ public static class Scenes
         pm.LoadingScreen = Panel("LoadingScreen");
         Objects(3, "LoadingDot", pm.LoadingScreen.transform);
         pm.QualityPanel = Panel("QualityPanel");
-        pm.NoCoinPromptPanel = Panel("NoCoinPrompt");
+        pm.NoCoinPromptPanel = New("NoCoinPrompt", canvas, null, false);
         pm.SpacialOfferButton = Panel("SpecialOfferButton");
-        pm.SpacialOfferPanel = Panel("SpecialOfferPanel");
+        pm.SpacialOfferPanel = New("SpecialOfferPanel", canvas, null, false);
         pm.unclockTrucksButton = Panel("UnlockTrucksButton");
         pm.unclockJobsButton = Panel("UnlockJobsButton");
         pm.MinMapObj = Panel("MiniMapObject");
