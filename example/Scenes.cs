@@ -263,7 +263,7 @@ public static class Scenes
                 {
                     _pickUpPoint = pm.PickPoints[c].transform,
                     _dropPoint = New("DropSpot" + c + "-" + m, world).transform,
-                    _timers = 120 + 60 * m,
+                    _timers = 120 + 60 * m + 30 * c,
                     _trailerIndex = m % Loaders,
                     _keyIndex = KeyIndex[c][m],
                     _expPoints = 150 + 50 * m + 10 * c,

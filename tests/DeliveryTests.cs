@@ -10,7 +10,7 @@ public class DeliveryTests : Game
     {
         Deliver(2, 1, 30);
         float taken = TImerScript.instance._thetimetaken;
-        int timeBonus = Mathf.RoundToInt(180 - taken) * 25;
+        int timeBonus = Mathf.RoundToInt(240 - taken) * 25;
         Assert.True(Shown("CompletePanel"));
         Assert.Equal("$" + timeBonus, Text("TimeBonus"));
         Assert.Equal("$200", Text("DistanceBonus"));

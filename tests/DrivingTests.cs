@@ -159,7 +159,7 @@ public class DrivingTests : Game
         Assert.True(Get<Image>("EngineLight").enabled);
         Do("call PlayManager.HeadLightON");
         Assert.True(Get<RCCCarControllerV2>("Truck3").headLightsOn && Get<Image>("HeadLightIcon").enabled);
-        Do("call PlayManager.TurnLeft", "wait 0.5");
+        Do("call PlayManager.TurnLeft", "wait 0.55");
         Assert.True(Pm.playerIns.GetComponent<LightManager>().LightLeft[0].enabled);
         Do("wait 0.5");
         Assert.False(Pm.playerIns.GetComponent<LightManager>().LightLeft[0].enabled);

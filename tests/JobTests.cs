@@ -79,7 +79,7 @@ public class JobTests : Game
     {
         Accept(2, 0);
         Assert.Equal(Obj("DropSpot2-0").transform.position.x, Obj("DropPoint(Clone)").transform.position.x);
-        Assert.Equal(120, TImerScript.instance.minutes * 60 + TImerScript.instance.seconds, 0);
+        Assert.Equal(180, TImerScript.instance.minutes * 60 + TImerScript.instance.seconds, 0);
         Assert.True(TImerScript.instance.startCounter);
         Assert.True(Shown("Mission10"));
         Assert.Equal(10, Pm.MissionNum);
@@ -87,7 +87,7 @@ public class JobTests : Game
         Assert.False(Pm.PickPoints[0].activeSelf || Pm.PickPoints[0].GetComponentInChildren<bl_MiniMapItem>().shown);
         Assert.True(Shown("CityTrailer2"));
         Assert.Equal(100, Pm.GoodsDamageSlider.value);
-        Assert.Equal(120, Pm.FuelSlider.maxValue);
+        Assert.Equal(180, Pm.FuelSlider.maxValue);
         Assert.True(Pm.MissionActive);
         Assert.False(Shown("JobPanel"));
     }
