@@ -154,9 +154,7 @@ namespace UnityEngine
                 return false;
             try
             {
-                object result = m.Invoke(target, m.GetParameters().Length == 1 ? new[] { arg } : null);
-                if (result is IEnumerator e && target is MonoBehaviour mb)
-                    mb.StartCoroutine(e);
+                m.Invoke(target, m.GetParameters().Length == 1 ? new[] { arg } : null);
             }
             catch (TargetInvocationException ex)
             {
