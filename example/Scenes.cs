@@ -135,6 +135,7 @@ public static class Scenes
         pm.GoodsFineText = New<Text>("GoodsFine", pm.GoodsPanel.transform);
         pm.GoodsInfoText = New<Text>("GoodsInfo", pm.GoodsInfoPanel.transform);
         pm.GoodsDamageSlider = New<Slider>("GoodsQuality", pm.QualityPanel.transform);
+        pm.CargoCount = 2;
         pm.InCityLimit = 50;
         pm.OutCityLimit = 80;
 

@@ -2,6 +2,7 @@
  * Stand-in for the DOTween tweening package's DOTweenAnimation component (namespace DG.Tweening): a
  * tween of its own progress, from 0 to 1 over duration seconds, played forward or backward.
  */
+using System;
 using UnityEngine;
 
 namespace DG.Tweening
@@ -19,7 +20,7 @@ namespace DG.Tweening
         {
             if (direction == 0)
                 return;
-            progress = Mathf.Lerp(0, 1, progress + direction * Time.deltaTime / duration);
+            progress = Math.Clamp(progress + direction * Time.deltaTime / duration, 0, 1);
             if (progress == 0 || progress == 1)
                 direction = 0;
         }

@@ -11,5 +11,6 @@ public class SeparatorAttribute : Attribute
 
 namespace Stores
 {
+    // An empty namespace is not seen from another assembly; this type only makes it exist.
     internal class Unused { }
 }

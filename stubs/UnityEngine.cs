@@ -708,6 +708,7 @@ namespace UnityEngine.SceneManagement
 
 namespace UnityEngine.Purchasing
 {
+    // An empty namespace is not seen from another assembly; this type only makes it exist.
     /// <summary>Billing: the scripts only import this namespace; nothing in it is called.</summary>
     internal class Unused { }
 }
