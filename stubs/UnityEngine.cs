@@ -105,7 +105,8 @@ namespace UnityEngine
                     Send(c.owner, c.method, null);
             }
             foreach (Routine r in routines.Where(r => r.frame < frame && r.until <= Time.time).ToList())
-                Step(r);
+                if (routines.Contains(r))
+                    Step(r);
             foreach (MonoBehaviour b in live)
                 if (b.started && Runs(b))
                     Send(b, "LateUpdate", null);
