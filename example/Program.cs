@@ -3,7 +3,6 @@
  * one a line, printing what happens. See README.md for the commands.
  */
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;

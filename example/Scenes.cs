@@ -255,6 +255,12 @@ public static class Scenes
         }
 
         // Jobs: four cities of five; a job in city c pays more than the same job in city c - 1
+        Transform DropSpot(int c, int m)
+        {
+            Transform spot = New("DropSpot" + c + "-" + m, world).transform;
+            spot.position = new Vector3(1000 * c + 200 * (m + 1), 0, 500);
+            return spot;
+        }
         games._gmMissionsLevels = new List<GameLevels>();
         for (int c = 0; c < Cities; c++)
         {
@@ -263,7 +269,7 @@ public static class Scenes
                 level._missions[m] = new Missions
                 {
                     _pickUpPoint = pm.PickPoints[c].transform,
-                    _dropPoint = New("DropSpot" + c + "-" + m, world).transform,
+                    _dropPoint = DropSpot(c, m),
                     _timers = 120 + 60 * m + 30 * c,
                     _trailerIndex = m % Loaders,
                     _keyIndex = KeyIndex[c][m],
@@ -283,8 +289,6 @@ public static class Scenes
                     ShowTime = (2 + m) + " min",
                 };
             games._gmMissionsLevels.Add(level);
-            for (int m = 0; m < JobsPerCity; m++)
-                level._missions[m]._dropPoint.position = new Vector3(1000 * c + 200 * (m + 1), 0, 500);
         }
 
         // Trucks: root tagged Player, the body tagged mainTruck two levels below, the trailer with its loaders
