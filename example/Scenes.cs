@@ -221,7 +221,7 @@ public static class Scenes
 
         // Tweens and the offer
         anim.FadePanel = New<DOTweenAnimation>("FadePanel", canvas);
-        anim.FadeSettingPanel = New<DOTweenAnimation>("FadeSettingPanel", settings);
+        anim.FadeSettingPanel = pm.SettingPanel.AddComponent<DOTweenAnimation>();
         anim.ExitMenu = Many<DOTweenAnimation>(2, "ExitMenu", pm.ExitPanel.transform);
         RealTimeCounts offer = New<RealTimeCounts>("SpecialOffer");
         offer.RealTime = New<Text>("RealTime", canvas);
@@ -270,7 +270,7 @@ public static class Scenes
                 {
                     _pickUpPoint = pm.PickPoints[c].transform,
                     _dropPoint = DropSpot(c, m),
-                    _timers = 120 + 60 * m + 30 * c,
+                    _timers = 120 + 60 * m + 40 * c,
                     _trailerIndex = m % Loaders,
                     _keyIndex = KeyIndex[c][m],
                     _expPoints = 150 + 50 * m + 10 * c,

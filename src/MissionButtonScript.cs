@@ -41,8 +41,8 @@ public class MissionButtonScript : MonoBehaviour
 
     /// <summary>
     /// These two indices select the entry in
-    /// NewGameManager._gmMissionsLevels[_currentCity]._missions[_missionIndex]; ClickFunction
-    /// replaces _currentCity with the city chosen by the trigger.
+    /// NewGameManager._gmMissionsLevels[_currentCity]._missions[_missionIndex]; LockUnlockMission
+    /// and ClickFunction replace _currentCity with the city chosen by the trigger.
     /// </summary>
     public int _currentCity;
     public int _currentMission;
@@ -74,6 +74,7 @@ public class MissionButtonScript : MonoBehaviour
     }
     public void LockUnlockMission()
     {
+        _currentCity = NewGameManager.instance._currentCityNo;
         _shipmentTitles.text = NewGameManager.instance._gmMissionsLevels[_currentCity]._missions[_missionIndex]._shipMentTitle;
         _costs.text = NewGameManager.instance._gmMissionsLevels[_currentCity]._missions[_missionIndex]._cashPoints.ToString();
 

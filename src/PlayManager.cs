@@ -1268,9 +1268,11 @@ public class PlayManager : MonoBehaviour
 
                 Time.timeScale = 1;
                 float TimerCal = NewGameManager.instance._gmMissionsLevels[NewGameManager.instance._currentCityNo]._missions[NewGameManager.instance._currMissionIndex]._timers;
-                // Worked example: a mission timer of 8 sets the running timer minutes to 2.
+                // Worked example: a mission timer of 8 sets the running timer minutes to 2, and the
+                // timer counts down again.
                 TimerCal /= 4;
                 TImerScript.instance.minutes = TimerCal;
+                TImerScript.instance.startCounter = true;
 
                 if (MissionActive)
                 {

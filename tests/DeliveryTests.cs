@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -10,7 +12,7 @@ public class DeliveryTests : Game
     {
         Deliver(2, 1, 30);
         float taken = TImerScript.instance._thetimetaken;
-        int timeBonus = Mathf.RoundToInt(240 - taken) * 25;
+        int timeBonus = Mathf.RoundToInt(260 - taken) * 25;
         Assert.True(Shown("CompletePanel"));
         Assert.Equal("$" + timeBonus, Text("TimeBonus"));
         Assert.Equal("$200", Text("DistanceBonus"));
@@ -29,16 +31,20 @@ public class DeliveryTests : Game
     }
 
     [Fact]
-    public void ContinueMakesTheNextJobPossible()
+    public void ReadmeSessionDeliversAndContinuesToTheNextJob()
     {
-        Deliver(2, 1, 10);
-        Do("call NewUIManager.ContinueLevelCOmplete", "call PlayManager.MissionContinue", "wait 4");
+        string readme = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "README.md"));
+        string[] session = readme.Split("### One delivery, from a fresh save")[1].Split("\n## ")[0]
+            .Split('\n').Where(line => line.StartsWith("    ")).ToArray();
+        int next = Array.FindIndex(session, line => line.Trim() == "wait 11") + 1;
+        string output = Do(session[..next]);
+        Assert.Contains("TotalRevenue: $", output);
         Assert.DoesNotContain(Engine.Objects, g => g.name == "DropPoint(Clone)");
         Assert.False(Shown("CompletePanel"));
         Assert.False(Shown("CityTrailer2"));
         Assert.Equal("00 : 00", Text("Timer"));
-        OpenBoard(2);
-        Do("call NewUIManager.LevelSelectScreenPrompt", "click Job3", "click AcceptButton");
+        output += Do(session[next..]);
+        Assert.DoesNotMatch("error|Exception", output);
         Assert.True(Pm.MissionActive);
         Assert.True(Shown("Mission12"));
         Assert.Single(Engine.Objects, g => g.name == "DropPoint(Clone)");

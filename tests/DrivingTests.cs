@@ -11,17 +11,17 @@ public class DrivingTests : Game
     [Fact]
     public void TimerCountsDownBorrowingMinutesAndTimesOut()
     {
-        Accept(0, 0);
+        Accept(1, 0);
         Do("wait 10");
-        Assert.Equal(1, Timer.minutes);
-        Assert.InRange(Timer.seconds, 49, 51);
+        Assert.Equal(2, Timer.minutes);
+        Assert.InRange(Timer.seconds, 29, 31);
         Assert.InRange(Timer._thetimetaken, 9.9f, 10.1f);
-        Assert.Equal("01 : 50", Text("Timer"));
+        Assert.Equal("02 : 30", Text("Timer"));
         Do("set TImerScript.minutes 0", "set TImerScript.seconds 1", "wait 1.1");
         Assert.True(Shown("TimeOutPanel"));
         Assert.Equal(0, Time.timeScale);
-        Do("call PlayManager.PanelSettings 23");
-        Assert.Equal(30, Timer.minutes);
+        Do("call PlayManager.PanelSettings 23", "wait 3");
+        Assert.Equal("39 : 57", Text("Timer"));
         Assert.Equal(1, Time.timeScale);
         Assert.False(Shown("TimeOutPanel"));
     }
@@ -116,6 +116,7 @@ public class DrivingTests : Game
         Do("call PlayManager.ExitToGame");
         Assert.Equal(1, Time.timeScale);
         Assert.True(Shown("JobPanel"));
+        Assert.False(Shown("SettingPanel"));
         Do("call PlayManager.PanelSettings 5");
         Assert.True(Shown("SettingPanel"));
         Assert.False(Shown("PausePanel"));

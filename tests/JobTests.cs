@@ -61,6 +61,7 @@ public class JobTests : Game
         Assert.True(Get<Button>("Job3").interactable);
         Assert.False(Get<Button>("Job4").interactable);
         Assert.True(Obj("Job4").transform.GetChild(3).gameObject.activeSelf);
+        Assert.Equal(("Job 2-4", "3200"), (Slot(5)._shipmentTitles.text, Slot(5)._costs.text));
     }
 
     [Fact]
@@ -70,6 +71,7 @@ public class JobTests : Game
         OpenBoard(1);
         Do("call PlayManager.UnclockAllJobs", "click Job5");
         Assert.All(Enumerable.Range(1, 5), j => Assert.True(Slot(j).clickableTrue && Get<Button>("Job" + j).interactable));
+        Assert.Equal(("Job 1-2", "2100"), (Slot(3)._shipmentTitles.text, Slot(3)._costs.text));
         Assert.Equal(4, NewGameManager.instance._currMissionIndex);
         Assert.Equal("Cars", Text("Product"));
     }
@@ -79,7 +81,7 @@ public class JobTests : Game
     {
         Accept(2, 0);
         Assert.Equal(Obj("DropSpot2-0").transform.position.x, Obj("DropPoint(Clone)").transform.position.x);
-        Assert.Equal(180, TImerScript.instance.minutes * 60 + TImerScript.instance.seconds, 0);
+        Assert.Equal(200, TImerScript.instance.minutes * 60 + TImerScript.instance.seconds, 0);
         Assert.True(TImerScript.instance.startCounter);
         Assert.True(Shown("Mission10"));
         Assert.Equal(10, Pm.MissionNum);
@@ -87,7 +89,7 @@ public class JobTests : Game
         Assert.False(Pm.PickPoints[0].activeSelf || Pm.PickPoints[0].GetComponentInChildren<bl_MiniMapItem>().shown);
         Assert.True(Shown("CityTrailer2"));
         Assert.Equal(100, Pm.GoodsDamageSlider.value);
-        Assert.Equal(180, Pm.FuelSlider.maxValue);
+        Assert.Equal(200, Pm.FuelSlider.maxValue);
         Assert.True(Pm.MissionActive);
         Assert.False(Shown("JobPanel"));
     }

@@ -21,8 +21,9 @@ public class StartTests : Game
         Assert.Equal(0, PlayerPrefs.GetInt("SpawnPoint"));
         Assert.Equal(1, PlayerPrefs.GetInt("Tutorial"));
         Assert.All(new[] { "3", "5", "17", "23", "41", "43", "61", "67", "curLvl", "xpPoints" }, k => Assert.True(PlayerPrefs.HasKey(k)));
-        Do("call PlayManager.SceneThree", "wait 0.1");
+        Do("call PlayManager.SceneThree");
         Assert.True(Shown("TruckPanel"));
+        Assert.False(Shown("JobPanel") || Shown("PausePanel"));
         Do("call PlayManager.SceneTwo", "wait 0.1");
         Assert.True(Shown("PlayPanel") && Shown("TimerPanel") && Shown("MiniMap"));
         Assert.False(Shown("HomeGarage"));
