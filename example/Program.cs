@@ -42,8 +42,8 @@ public static class Host
     /// <summary>Runs one command line and prints its result.</summary>
     public static void Execute(string line)
     {
-        string[] words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
-        if (words.Length == 0 || words[0].StartsWith("#"))
+        string[] words = line.Split('#')[0].Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        if (words.Length == 0)
             return;
         try
         {

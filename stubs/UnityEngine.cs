@@ -83,6 +83,8 @@ namespace UnityEngine
         /// <summary>One frame of dt unscaled seconds.</summary>
         public static void Tick(float dt)
         {
+            if (pendingScene >= 0)
+                Load(pendingScene);
             frame++;
             Time.deltaTime = dt * Time.timeScale;
             Time.time += Time.deltaTime;
@@ -114,8 +116,6 @@ namespace UnityEngine
             foreach (Object o in pendingDestroy.ToList())
                 DestroyNow(o);
             pendingDestroy.Clear();
-            if (pendingScene >= 0)
-                Load(pendingScene);
         }
 
         /// <summary>Runs frames of dt seconds until the given unscaled time has passed.</summary>
@@ -464,6 +464,7 @@ namespace UnityEngine
     {
         public float x, y;
         public Vector2(float x, float y) { this.x = x; this.y = y; }
+        public override string ToString() => Vector3.Text(x, y);
     }
 
     public struct Vector3
@@ -476,7 +477,8 @@ namespace UnityEngine
         public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
         public static float Distance(Vector3 a, Vector3 b) => MathF.Sqrt((a.x - b.x) * (a.x - b.x) + (a.y - b.y) * (a.y - b.y) + (a.z - b.z) * (a.z - b.z));
         internal System.Numerics.Vector3 N => new System.Numerics.Vector3(x, y, z);
-        public override string ToString() => "(" + x.ToString("0.##", CultureInfo.InvariantCulture) + ", " + y.ToString("0.##", CultureInfo.InvariantCulture) + ", " + z.ToString("0.##", CultureInfo.InvariantCulture) + ")";
+        public override string ToString() => Text(x, y, z);
+        internal static string Text(params float[] values) => "(" + string.Join(", ", values.Select(v => v.ToString("0.##", CultureInfo.InvariantCulture))) + ")";
     }
 
     public struct Quaternion
@@ -484,6 +486,7 @@ namespace UnityEngine
         public float x, y, z, w;
         internal Quaternion(System.Numerics.Quaternion q) { x = q.X; y = q.Y; z = q.Z; w = q.W; }
         internal System.Numerics.Quaternion N => new System.Numerics.Quaternion(x, y, z, w);
+        public override string ToString() => Vector3.Text(x, y, z, w);
         public static Quaternion identity => new Quaternion(System.Numerics.Quaternion.Identity);
         public static Quaternion AngleAxis(float angle, Vector3 axis) =>
             new Quaternion(System.Numerics.Quaternion.CreateFromAxisAngle(System.Numerics.Vector3.Normalize(axis.N), angle * MathF.PI / 180));
@@ -696,7 +699,7 @@ namespace UnityEngine.SceneManagement
 
         public static Scene GetActiveScene() => new Scene { name = Engine.sceneName };
 
-        /// <summary>Replaces the scene at the end of the frame.</summary>
+        /// <summary>Replaces the scene at the start of the next frame.</summary>
         public static void LoadScene(int index) => Engine.pendingScene = index;
 
         public static AsyncOperation LoadSceneAsync(int index)
