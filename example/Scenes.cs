@@ -57,7 +57,8 @@ public static class Scenes
         pm.JobPanel.AddComponent<DOTweenAnimation>();
         pm.TimerPanel = Panel("TimerPanel");
         pm.MiniMap = Panel("MiniMap");
-        pm.MiniMap.AddComponent<RectTransform>();
+        RectTransform mapRect = pm.MiniMap.AddComponent<RectTransform>();
+        mapRect.anchorMin = mapRect.anchorMax = new Vector2(1, 1);
         pm.MiniButton = Panel("MiniMapButton");
         pm.PlayPanel = Panel("PlayPanel");
         pm.CompletePanel = New("CompletePanel", canvas, "contractsPage");

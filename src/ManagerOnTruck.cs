@@ -53,7 +53,7 @@ public class ManagerOnTruck : MonoBehaviour
 
 
                 }
-                else if (PlayManager.instance.GoodsDamageSlider.value <= 0)
+                if (PlayManager.instance.GoodsDamageSlider.value <= 0)
                 {
                     PlayManager.instance.GoodsDamageSlider.value = 0;
 
@@ -63,6 +63,7 @@ public class ManagerOnTruck : MonoBehaviour
                     Time.timeScale = 0;
 
                     PlayManager.instance.PanelSettings(19);
+                    break;
                 }
             }
         }

@@ -157,13 +157,13 @@ public class NewUIManager : MonoBehaviour
          // Damage scales the mission's cash points, e.g. 1000 cash points times 0.2 damage gives
          // 200.
          _rewards = _basePoints * _violations;
-        // A delivery with no damage adds to the count of secured drops. The first one only creates
-        // the key at 0, so the count starts at the second.
+        // A delivery with no damage adds to the count of secured drops; the first one creates the
+        // key at 1.
         if(_rewards==0)
         {
             if(!PlayerPrefs.HasKey("SecuredDrop"))
             {
-                PlayerPrefs.SetInt("SecuredDrop",0);
+                PlayerPrefs.SetInt("SecuredDrop",1);
             }
             else
             {

@@ -155,6 +155,9 @@ public class PlayManager : MonoBehaviour
     {
         instance = this;
         GearUp = true;
+        // The scene's own mini map layout, which MiniMapCall restores after full screen.
+        MapMin = MiniMap.GetComponent<RectTransform>().anchorMin;
+        MapMax = MiniMap.GetComponent<RectTransform>().anchorMax;
     }
     void Start()
     {
@@ -556,25 +559,27 @@ public class PlayManager : MonoBehaviour
 
         NewAcceptButtonScript.instance.ThisButton.interactable = false;
 
-        // On the first completion the keys are created at 0 without raising dropCount; later
-        // completions read the stored value plus one but never write it back.
+        // On the first completion the keys are created at 1 without raising dropCount; later
+        // completions save the stored value plus one.
         if (!PlayerPrefs.HasKey("DropCount"))
         {
-            PlayerPrefs.SetInt("DropCount", 0);
+            PlayerPrefs.SetInt("DropCount", 1);
         }
         else
         {
             dropCount = PlayerPrefs.GetInt("DropCount") + 1;
+            PlayerPrefs.SetInt("DropCount", dropCount);
         }
 
         if (!PlayerPrefs.HasKey("DropCountCity"))
         {
-            PlayerPrefs.SetInt("DropCountCity", 0);
+            PlayerPrefs.SetInt("DropCountCity", 1);
         }
         else
         {
             // Both blocks write dropCount, so the city count read last is the one kept.
             dropCount = PlayerPrefs.GetInt("DropCountCity") + 1;
+            PlayerPrefs.SetInt("DropCountCity", dropCount);
         }
     }
 

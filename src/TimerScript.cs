@@ -68,7 +68,7 @@ public class TImerScript : MonoBehaviour {
                         if (minutes == 0)
                             {
                             startCounter = false;
-                            timerText.text = "00 : 00";
+                            ResetTImer();
                              
                             
                             if(PlayManager.instance.MissionActive)
@@ -83,7 +83,7 @@ public class TImerScript : MonoBehaviour {
             if(!PlayManager.instance.MissionActive)
             {
                 startCounter = false;
-                timerText.text = "00 : 00";
+                ResetTImer();
                 
             }
 
@@ -96,12 +96,12 @@ public class TImerScript : MonoBehaviour {
 
         // Formatting runs every frame, counting or not; "f0" rounds, so 9.6 seconds falls in the
         // two-digit branch and shows as 10.
-        if ((minutes < 10 && seconds > 9))
+        if ((minutes < 10 && seconds >= 9.5f))
             {
             timerText.text = "0" + minutes.ToString() + " : " + seconds.ToString("f0");
             }
 
-        else if ((minutes > 9 && seconds < 10))
+        else if ((minutes > 9 && seconds < 9.5f))
             {
             timerText.text = minutes.ToString() + " : " + "0" + seconds.ToString("f0");
             }

@@ -19,6 +19,7 @@ public class DrivingTests : Game
         Assert.Equal("02 : 30", Text("Timer"));
         Do("set TImerScript.minutes 0", "set TImerScript.seconds 1", "wait 1.1");
         Assert.True(Shown("TimeOutPanel"));
+        Assert.Equal("00 : 00", Text("Timer"));
         Assert.Equal(0, Time.timeScale);
         Do("call PlayManager.PanelSettings 23", "wait 3");
         Assert.Equal("39 : 57", Text("Timer"));
@@ -72,7 +73,7 @@ public class DrivingTests : Game
         Do("collide TruckBody Cargo0 2");
         Assert.Equal(96.98f, Pm.GoodsDamageSlider.value, 3);
         Assert.False(Shown("GoodsPanel"));
-        Do("set GoodsQuality.value 0", "collide TruckBody Wall 1");
+        Do("set GoodsQuality.value 1", "collide TruckBody Wall 1");
         Assert.Equal(0, Time.timeScale);
         Assert.True(Shown("GoodsPanel") && Shown("QualityPanel"));
         Do("call PlayManager.GoodFailedContinue");
@@ -192,7 +193,7 @@ public class DrivingTests : Game
         Assert.Equal("TruckBody", Obj("MiniMapCamera").transform.parent.name);
         Assert.Equal(0.5f, Get<RectTransform>("MiniMap").anchorMin.x);
         Do("set bl_MiniMap.isFullScreen False", "call PlayManager.MiniMapCall");
-        Assert.Equal(0, Get<RectTransform>("MiniMap").anchorMin.x);
+        Assert.Equal(1, Get<RectTransform>("MiniMap").anchorMin.x);
     }
 
     [Fact]
