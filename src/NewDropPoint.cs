@@ -34,8 +34,8 @@ public class NewDropPoint : MonoBehaviour
     float timeBonus;
     float trafficPenalty;
     float goodsDamagePenalty;
-    float jbMnbonus;
-    float dstBonus;
+    float jobMoneyBonus;
+    float distanceBonus;
 
     private void Awake()
     {
@@ -61,24 +61,24 @@ public class NewDropPoint : MonoBehaviour
             //Good Dmaages PEnalty
             goodsDamagePenalty = NewUIManager.instance.GoodsDamageCharges();
             // Job Money Bonus
-           jbMnbonus = NewUIManager.instance.JobMoneyBonus();
+           jobMoneyBonus = NewUIManager.instance.JobMoneyBonus();
             // Distance Bonus
-            dstBonus =  NewUIManager.instance.TDistanceBonus();
+            distanceBonus =  NewUIManager.instance.TDistanceBonus();
         // The timer is stopped before its value is read so the shown time matches the time that
         // was rewarded.
         _tmInst.startCounter = false;
 
-            float _tminutes = _tmInst._thetimetaken;
+            float _timeTaken = _tmInst._thetimetaken;
             // At 60 or more the value is treated as seconds and shown as whole minutes, e.g. 150
             // becomes 2 mins; below that it is shown as seconds.
-            if (_tminutes>=60)
+            if (_timeTaken>=60)
             {
-                _tminutes = (int)_tminutes / 60;
-                _timetakentextminutes.text = _tminutes.ToString("f0") + " mins";
+                _timeTaken = (int)_timeTaken / 60;
+                _timetakentextminutes.text = _timeTaken.ToString("f0") + " mins";
             }
             else
             {
-                _timetakentextminutes.text = _tminutes.ToString("f0")+ " secs";
+                _timetakentextminutes.text = _timeTaken.ToString("f0")+ " secs";
             }
             
             _distancetakentext.text = "90"+" km";
@@ -110,13 +110,13 @@ public class NewDropPoint : MonoBehaviour
         _toytymBonus._earnedRewards = timeBonus;
         _toytymBonus._startCounter = true;
         yield return new WaitForSeconds(0.32f);
-        _dstb._earnedRewards = dstBonus;
+        _dstb._earnedRewards = distanceBonus;
         _dstb._startCounter = true;
         yield return new WaitForSeconds(0.32f);
         _experInts._earnedRewards = _xpthisMission;
         _experInts._startCounter = true;
         yield return new WaitForSeconds(1.15f);
-        _jbInst._earnedRewards = jbMnbonus;
+        _jbInst._earnedRewards = jobMoneyBonus;
         _jbInst._startCounter = true;
         yield return new WaitForSeconds(0.32f);
         // The fine is recomputed here, so the goods-damage counter uses PlayManager's value rather
@@ -146,11 +146,11 @@ public class NewDropPoint : MonoBehaviour
     public void EarnedXpPoints()
     {
         float _earnedXP = _gmngInst._gmMissionsLevels[_gmngInst._currentCityNo]._missions[_gmngInst._currMissionIndex]._expPoints;
-        float _fr = ReducedXpPoints(_earnedXP);
-        float _frce =_earnedXP - _fr;
-        _xpthisMission = (int)_frce;
-        int _temPXp = PlayerPrefs.GetInt("xpPoints") + _xpthisMission;
-        PlayerPrefs.SetInt("xpPoints", _temPXp);
+        float _reducedXP = ReducedXpPoints(_earnedXP);
+        float _finalXP =_earnedXP - _reducedXP;
+        _xpthisMission = (int)_finalXP;
+        int _totalXP = PlayerPrefs.GetInt("xpPoints") + _xpthisMission;
+        PlayerPrefs.SetInt("xpPoints", _totalXP);
     }
 
     /// <summary>
@@ -159,9 +159,7 @@ public class NewDropPoint : MonoBehaviour
     /// </summary>
     public float ReducedXpPoints(float _earnedXP)
     {
-        float _hrs = PlayManager.instance.xp;
-        float _finalXPPoints = _earnedXP * _hrs;
-        return _finalXPPoints;
+        return _earnedXP * PlayManager.instance.xp;
     }
 
     public void UnlockNextMission()
@@ -170,11 +168,11 @@ public class NewDropPoint : MonoBehaviour
         // nothing.
         if (_gmngInst._currMissionIndex < 4)
         {
-            int _inds = _gmngInst._gmMissionsLevels[_gmngInst._currentCityNo]._missions[_gmngInst._currMissionIndex + 1]._keyIndex;
+            int _nextKeyIndex = _gmngInst._gmMissionsLevels[_gmngInst._currentCityNo]._missions[_gmngInst._currMissionIndex + 1]._keyIndex;
 
             // Unlocks are stored under the mission's key index as the PlayerPrefs key, with value
             // 1.
-            PlayerPrefs.SetInt(_inds.ToString(), 1);
+            PlayerPrefs.SetInt(_nextKeyIndex.ToString(), 1);
         }
     }
 
