@@ -83,9 +83,9 @@ public class NewUIManager : MonoBehaviour
 
     public void StartEngine()
     {
-        RCCCarControllerV2 exhst = FindObjectOfType<RCCCarControllerV2>();
-        _currTruck = exhst.gameObject;
-        exhst.engineRunning = true;
+        RCCCarControllerV2 _rcc = FindObjectOfType<RCCCarControllerV2>();
+        _currTruck = _rcc.gameObject;
+        _rcc.engineRunning = true;
     }
 
     public void LevelSelectScreenPrompt()
@@ -93,20 +93,20 @@ public class NewUIManager : MonoBehaviour
         GameObject _nextPoint = GameObject.FindGameObjectWithTag("MissionStartPoint");
         _nextPoint.SetActive(false);
         _nextPoint.transform.GetChild(0).gameObject.SetActive(false);
-        int _lvls = 0;
+        int _missionIndex = 0;
         // Children 4 to 8 of the prompt are taken as the five mission buttons, filled from
         // missions 0 to 4 of the current city; the city needs at least five missions.
         for (int i = 4; i <= 8; i++)
         {
             //Level title
             _lvlSelectPropmt.transform.GetChild(i).transform.GetChild(0).transform.GetChild(0).transform.gameObject.GetComponent<Text>().text =
-               _gmInstance._gmMissionsLevels[_gmInstance._currentCityNo]._missions[_lvls]._shipMentTitle;
+               _gmInstance._gmMissionsLevels[_gmInstance._currentCityNo]._missions[_missionIndex]._shipMentTitle;
             //Level Reward Text
-            _lvlSelectPropmt.transform.GetChild(i).transform.GetChild(0).transform.GetChild(0).transform.GetChild(0).gameObject.GetComponent<Text>().text = _gmInstance._gmMissionsLevels[_gmInstance._currentCityNo]._missions[_lvls]._cashPoints.ToString();
+            _lvlSelectPropmt.transform.GetChild(i).transform.GetChild(0).transform.GetChild(0).transform.GetChild(0).gameObject.GetComponent<Text>().text = _gmInstance._gmMissionsLevels[_gmInstance._currentCityNo]._missions[_missionIndex]._cashPoints.ToString();
             //mission key
-            _lvlSelectPropmt.transform.GetChild(i).GetComponent<MissionButtonScript>().missionkey = _gmInstance._gmMissionsLevels[_gmInstance._currentCityNo]._missions[_lvls]._keyIndex;
+            _lvlSelectPropmt.transform.GetChild(i).GetComponent<MissionButtonScript>().missionkey = _gmInstance._gmMissionsLevels[_gmInstance._currentCityNo]._missions[_missionIndex]._keyIndex;
             _lvlSelectPropmt.transform.GetChild(i).GetComponent<MissionButtonScript>().LockUnlockMission();
-            _lvls++;
+            _missionIndex++;
         }
 
     }
@@ -128,12 +128,11 @@ public class NewUIManager : MonoBehaviour
         float _rewards = 0;
         try
         {
-            float _minutes = _gmInstance._gmMissionsLevels[_gmInstance._currentCityNo]._missions[_gmInstance._currMissionIndex]._timers;
-            TImerScript _tmsFind = FindObjectOfType<TImerScript>();
-            float _time = _tmsFind._thetimetaken;
+            float _timeLimit = _gmInstance._gmMissionsLevels[_gmInstance._currentCityNo]._missions[_gmInstance._currMissionIndex]._timers;
+            float _timeTaken = FindObjectOfType<TImerScript>()._thetimetaken;
             // Every second under the limit earns 25; going over gives a negative bonus. E.g. a
             // limit of 600 and 540 taken gives 60 * 25 = 1500.
-            _rewards = Mathf.RoundToInt(_minutes - _time) * 25;
+            _rewards = Mathf.RoundToInt(_timeLimit - _timeTaken) * 25;
         }
         catch (System.Exception ex)
         {
@@ -152,11 +151,11 @@ public class NewUIManager : MonoBehaviour
     public float GoodsDamageCharges()
     {
         float _rewards = 0;
-        float _violations = PlayManager.instance.GoodsDamage;
+        float _damage = PlayManager.instance.GoodsDamage;
         float _basePoints = _gmInstance._gmMissionsLevels[_gmInstance._currentCityNo]._missions[_gmInstance._currMissionIndex]._cashPoints;
          // Damage scales the mission's cash points, e.g. 1000 cash points times 0.2 damage gives
          // 200.
-         _rewards = _basePoints * _violations;
+         _rewards = _basePoints * _damage;
         // A delivery with no damage adds to the count of secured drops; the first one creates the
         // key at 1.
         if(_rewards==0)
@@ -167,8 +166,7 @@ public class NewUIManager : MonoBehaviour
             }
             else
             {
-                int _kry= PlayerPrefs.GetInt("SecuredDrop")+1;
-                PlayerPrefs.SetInt("SecuredDrop", _kry);
+                PlayerPrefs.SetInt("SecuredDrop", PlayerPrefs.GetInt("SecuredDrop")+1);
             }
         }
 
@@ -310,7 +308,6 @@ public class NewUIManager : MonoBehaviour
     }
     public void HomeScreen()
     {
-       int _check = PlayerPrefs.GetInt("crTruck");
     }
     public void Drive()
     {
@@ -326,10 +323,9 @@ public class NewUIManager : MonoBehaviour
         _homscrTruck = GameObject.FindGameObjectWithTag("homeScr");
            yield return new  WaitForSeconds(0.12f);
         DestroyImmediate(_homscrTruck);
-         int currentSelectedTruck = PlayerPrefs.GetInt("crTruck");
         RCCCarCamera _rccCrCam = FindObjectOfType<RCCCarCamera>();
-        GameObject _currTruck = GameObject.FindGameObjectWithTag("mainTruck").transform.parent.transform.parent.gameObject;
-        _rccCrCam.playerCar = _currTruck.transform;
+        GameObject _instTruck = GameObject.FindGameObjectWithTag("mainTruck").transform.parent.transform.parent.gameObject;
+        _rccCrCam.playerCar = _instTruck.transform;
         _loadingPannel.SetActive(false);
         yield return new WaitForSeconds(0.18f);
         EnableStartButtons();
