@@ -376,8 +376,6 @@ public class PlayManager : MonoBehaviour
                 PlayerName = "Welcome Guest";
                 PlayerNameText.text = PlayerName;
             }
-
-            Texture2D PlayerTexture = Social.localUser.image;
         }
 
         if (playerIns)
@@ -1027,7 +1025,7 @@ public class PlayManager : MonoBehaviour
         GoodsPanel.SetActive(false);
         TimeOutPanel.SetActive(false);
         PausePanel.SetActive(false);
-        SettingPanel.SetActive(false); ;
+        SettingPanel.SetActive(false);
         InfoPanel.SetActive(false);
         StorePanel.SetActive(false);
         CompletePanel.SetActive(false);
@@ -1395,7 +1393,7 @@ public class PlayManager : MonoBehaviour
                             // Only the first frame of a speeding episode charges the fine; the two
                             // flags stay set while speed stays in a band, so holding 70 km/h costs
                             // 100 once, not every frame.
-                            Gold -= int.Parse((CurruntFine).ToString());
+                            Gold -= (int)CurruntFine;
                         }
                         else
                         {
@@ -1423,7 +1421,7 @@ public class PlayManager : MonoBehaviour
                         CurruntFine = 500;
                         if (Gold >= CurruntFine)
                         {
-                            Gold -= int.Parse((CurruntFine).ToString());
+                            Gold -= (int)CurruntFine;
                         }
                         else
                         {
@@ -1467,7 +1465,7 @@ public class PlayManager : MonoBehaviour
             if (MissionActive)
             {
                 string info;
-                string TrogieName = NewGameManager.instance._gmMissionsLevels[NewGameManager.instance._currentCityNo]._missions[NewGameManager.instance._currMissionIndex].CouriorCompany;
+                string CompanyName = NewGameManager.instance._gmMissionsLevels[NewGameManager.instance._currentCityNo]._missions[NewGameManager.instance._currMissionIndex].CouriorCompany;
                 string ProductType = NewGameManager.instance._gmMissionsLevels[NewGameManager.instance._currentCityNo]._missions[NewGameManager.instance._currMissionIndex].CouriorType;
                 string Distance;
                 string CourCity = NewGameManager.instance._gmMissionsLevels[NewGameManager.instance._currentCityNo]._missions[NewGameManager.instance._currMissionIndex].CouriorCity;
@@ -1475,7 +1473,7 @@ public class PlayManager : MonoBehaviour
                 Distance = NewGameManager.instance._gmMissionsLevels[NewGameManager.instance._currentCityNo]._missions[NewGameManager.instance._currMissionIndex].ShowDistance;
                 string DropTime = NewGameManager.instance._gmMissionsLevels[NewGameManager.instance._currentCityNo]._missions[NewGameManager.instance._currMissionIndex].ShowTime;
 
-                info = "Logistics = " + TrogieName + "\nProduct = " + ProductType + "\nDestination = " + CourCity + "\nEarnings = " + Cash + " $" + "\nTravel Distance = " + Distance + "\n" + DropTime;
+                info = "Logistics = " + CompanyName + "\nProduct = " + ProductType + "\nDestination = " + CourCity + "\nEarnings = " + Cash + " $" + "\nTravel Distance = " + Distance + "\n" + DropTime;
                 GoodsInfoText.text = info;
             }
         }

@@ -613,7 +613,6 @@ namespace UnityEngine
     }
 
     public class Sprite : Object { }
-    public class Texture2D : Object { }
     public class AudioClip : Object { }
     public class Collider : Component { }
     public class Light : Behaviour { }
@@ -671,7 +670,6 @@ namespace UnityEngine
     {
         public bool authenticated;
         public string userName = "";
-        public Texture2D image;
 
         public void Authenticate(Action<bool> callback)
         {
