@@ -8,10 +8,10 @@ public class SelectTrailerTriggerScript : MonoBehaviour {
         {
         // Reads the trailer index from the parent's TrailerManager on every contact, before the
         // tag check.
-        Number = (gameObject.transform.parent).gameObject.GetComponent<TrailerManager>().CurrentTrailer;
+        Number = transform.parent.gameObject.GetComponent<TrailerManager>().CurrentTrailer;
         if (other.gameObject.CompareTag("mainTruck"))
             {
-            (gameObject.transform.parent).gameObject.SetActive(false);
+            transform.parent.gameObject.SetActive(false);
             PlayManager.instance.TrailerLoad();
             PlayManager.instance.TrailerSet(Number);
             }
